@@ -204,6 +204,40 @@ public partial class Search : System.Web.UI.Page
 
     protected void btnGo_Click(object sender, EventArgs e)
     {
-        
+        HDDatabase _dbobj = new HDDatabase();
+        string text = txt_search.Text.Trim();
+        int found = 0;
+        try
+        {
+            if (text == "") { td_process.InnerHtml = "Please enter the text to search for."; return; }
+            System.Text.StringBuilder html = new System.Text.StringBuilder();
+            foreach (ListItem item in cbl_search_in_obj.Items)
+            {
+                if (!item.Selected) { continue; }
+                DataTable dtobj = _dbobj.GetDataTable("select o.object_id, o.object_name, p.pgs_id from sy_obj o left join sy_pgs p on p.object_id = o.object_id where o.af_row_id = @p0", item.Value);
+                if (dtobj.Rows.Count == 0) { continue; }
+                DataTable dt = _dbobj.GetDataTable(applysecurity("Select * from " + dtobj.Rows[0]["object_id"]));
+                html.Append("<div class=\"pgForm_title\">" + CommonFunctions.SafeEncode(dtobj.Rows[0]["object_name"].ToString()) + "</div><table class=\"NotesTable\"><tr><td></td>");
+                foreach (DataColumn column in dt.Columns) { html.Append("<td><b>" + CommonFunctions.SafeEncode(column.ColumnName) + "</b></td>"); }
+                html.Append("</tr>");
+                foreach (DataRow row in dt.Rows)
+                {
+                    string cells = "";
+                    bool match = false;
+                    foreach (object value in row.ItemArray)
+                    {
+                        match |= value.ToString().IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0;
+                        cells += "<td>" + CommonFunctions.SafeEncode(value.ToString()) + "</td>";
+                    }
+                    if (!match) { continue; }
+                    found++;
+                    html.Append("<tr><td><a href=\"ViewAllNotes.aspx?PK=" + HttpUtility.UrlEncode(row["af_row_id"].ToString()) + "&amp;pgs_id=" + HttpUtility.UrlEncode(dtobj.Rows[0]["pgs_id"].ToString()) + "\">Notes</a></td>" + cells + "</tr>");
+                }
+                html.Append("</table>");
+            }
+            DynamicDataResults.InnerHtml = html.ToString();
+            td_process.InnerHtml = found + " record(s) found.";
+        }
+        catch (Exception err) { LogWriter.WriteLog("Query Builder: btnGo_Click : Error : " + err.Message); }
     }
 }
