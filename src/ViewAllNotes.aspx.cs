@@ -61,8 +61,9 @@ public partial class ViewAllNotes : System.Web.UI.Page
             {
                 _addpageinfoob.CreateExpandedNotesSection(ref td_viewallnotes, Request.QueryString["PK"].ToString());
             }
-            catch
+            catch (Exception err)
             {
+                LogWriter.WriteLog("Error: CreateExpandedNotesSection : " + err.Message);
             }
             finally { _addpageinfoob = null; }
         }
@@ -84,13 +85,13 @@ public partial class ViewAllNotes : System.Web.UI.Page
             HtmlInputButton btncancel = new HtmlInputButton();
             btncancel.ID = "btn_cancel_top";
             btncancel.Value = "Cancel";
-            btncancel.Attributes.Add("onclick", "javascript:disableThis('ctl00_ContentPlaceHolder3_btn_cancel_top','Cancelling...'); disableThis('ctl00_ContentPlaceHolder3_btn_cancel','Cancelling...'); window.location.href='" + strReturnURL + "'");
+            btncancel.Attributes.Add("onclick", "javascript:disableThis('ctl00_ContentPlaceHolder3_btn_cancel_top','Cancelling...'); disableThis('ctl00_ContentPlaceHolder3_btn_cancel','Cancelling...'); window.location.href='" + HttpUtility.JavaScriptStringEncode(strReturnURL) + "'");
             td_cancelheader.Controls.Add(btncancel);
 
             btncancel = new HtmlInputButton();
             btncancel.ID = "btn_cancel";
             btncancel.Value = "Cancel";
-            btncancel.Attributes.Add("onclick", "javascript:disableThis('ctl00_ContentPlaceHolder3_btn_cancel_top','Cancelling...'); disableThis('ctl00_ContentPlaceHolder3_btn_cancel','Cancelling...'); window.location.href='" + strReturnURL + "'");
+            btncancel.Attributes.Add("onclick", "javascript:disableThis('ctl00_ContentPlaceHolder3_btn_cancel_top','Cancelling...'); disableThis('ctl00_ContentPlaceHolder3_btn_cancel','Cancelling...'); window.location.href='" + HttpUtility.JavaScriptStringEncode(strReturnURL) + "'");
             td_cancelbottom.Controls.Add(btncancel);
         }
         catch (Exception err) { LogWriter.WriteLog("Error: AddCancelButtons : " + err.Message); }

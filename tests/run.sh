@@ -49,6 +49,9 @@ get admin "Search.aspx?mn=search" > /dev/null; page=$(get admin "ViewAllNotes.as
 check "a record's notes come newest first, encoded, without another's" $?
 [ "$(grep -o "href=&#39;[^&]*" <<<"$page" | tr '\n' ' ')" = "href=&#39;$B/Search.aspx?mn=search href=&#39;$B/Search.aspx?mn=search " ]
 check "both Cancel buttons lead back to Search" $?
+get admin "Search.aspx?mn=search&name=O'Brien" > /dev/null
+get admin "ViewAllNotes.aspx?PK=101&pgs_id=11" | grep -q "href=&#39;$B/Search.aspx?mn=search&amp;name=O\\\\u0027Brien&#39;\""
+check "Cancel keeps a quote of the URL inside its script string" $?
 get admin "ViewAllNotes.aspx?PK=102&pgs_id=11" | grep -q 'No notes.'; check "a record without notes says so" $?
 get bob "ViewAllNotes.aspx?PK=105&pgs_id=11" | grep -q "$denied" && get bob "ViewAllNotes.aspx?PK=201&pgs_id=12" | grep -q "$denied" \
     && get bob "ViewAllNotes.aspx?PK=101&pgs_id=11" | grep -q 'Second call' && get carol "ViewAllNotes.aspx?PK=104&pgs_id=11" | grep -q 'No notes.'
