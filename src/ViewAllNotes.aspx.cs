@@ -78,20 +78,20 @@ public partial class ViewAllNotes : System.Web.UI.Page
         try
         {
             //javascript:history.back() is not used because hitting back will display expired notes again.
-            string strReturnURL = Navigator.getURL(Request.Url.ToString());
+            string strReturnURL = HttpUtility.JavaScriptStringEncode(Navigator.getURL(Request.Url.ToString()));
 
             //Cancel button in header
 
             HtmlInputButton btncancel = new HtmlInputButton();
             btncancel.ID = "btn_cancel_top";
             btncancel.Value = "Cancel";
-            btncancel.Attributes.Add("onclick", "javascript:disableThis('ctl00_ContentPlaceHolder3_btn_cancel_top','Cancelling...'); disableThis('ctl00_ContentPlaceHolder3_btn_cancel','Cancelling...'); window.location.href='" + HttpUtility.JavaScriptStringEncode(strReturnURL) + "'");
+            btncancel.Attributes.Add("onclick", "javascript:disableThis('ctl00_ContentPlaceHolder3_btn_cancel_top','Cancelling...'); disableThis('ctl00_ContentPlaceHolder3_btn_cancel','Cancelling...'); window.location.href='" + strReturnURL + "'");
             td_cancelheader.Controls.Add(btncancel);
 
             btncancel = new HtmlInputButton();
             btncancel.ID = "btn_cancel";
             btncancel.Value = "Cancel";
-            btncancel.Attributes.Add("onclick", "javascript:disableThis('ctl00_ContentPlaceHolder3_btn_cancel_top','Cancelling...'); disableThis('ctl00_ContentPlaceHolder3_btn_cancel','Cancelling...'); window.location.href='" + HttpUtility.JavaScriptStringEncode(strReturnURL) + "'");
+            btncancel.Attributes.Add("onclick", "javascript:disableThis('ctl00_ContentPlaceHolder3_btn_cancel_top','Cancelling...'); disableThis('ctl00_ContentPlaceHolder3_btn_cancel','Cancelling...'); window.location.href='" + strReturnURL + "'");
             td_cancelbottom.Controls.Add(btncancel);
         }
         catch (Exception err) { LogWriter.WriteLog("Error: AddCancelButtons : " + err.Message); }
