@@ -3,12 +3,12 @@ using System.Web;
 
 public class Navigator
 {
-    //keeps the trail of visited URLs in the session; b4 starts a new trail
-    public static void storeURL(string url, bool isPostBack, bool b3, bool b4)
+    //keeps the trail of visited URLs in the session
+    public static void storeURL(string url, bool isPostBack, bool b3, bool newTrail)
     {
         if (isPostBack) { return; }
         List<string> trail = HttpContext.Current.Session["trail"] as List<string>;
-        if (trail == null || b4) { trail = new List<string>(); }
+        if (trail == null || newTrail) { trail = new List<string>(); }
         if (trail.Count == 0 || trail[trail.Count - 1] != url) { trail.Add(url); }
         HttpContext.Current.Session["trail"] = trail;
     }
