@@ -59,7 +59,6 @@ public partial class Search : System.Web.UI.Page
     private void getpageicons()
     {
         PageIcons _pageicons = new PageIcons();
-        HDDatabase _dbobj = new HDDatabase();
 
         try
         {

@@ -55,7 +55,6 @@ public partial class ViewAllNotes : System.Web.UI.Page
         if (Request.QueryString["PK"] != null)
         {
             AddCancelButtons();  //adds cancel button at top and bottom
-            HDDatabase database = new HDDatabase();
             AdditionalPageInfo _addpageinfoob = new AdditionalPageInfo();
             try
             {
